@@ -111,6 +111,8 @@ public static class Program
         Advertisement.Initialize("1234567");
         ok.Ok();
         Informe.Paso("El servicio de anuncios ya inicio: toca Ok y mira el video");
+        Salir(patrulla.colliderExit);
+        Informe.Paso("La niña ya esta lejos: el jugador queda fuera de su collider");
         Esperar(1);
         Informe.Paso("1 s despues");
 
