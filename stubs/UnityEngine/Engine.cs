@@ -16,14 +16,12 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string method;
             public float due;
-            public long order;
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> pendingAwake = new List<Component>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
-        internal static long nextOrder;
         internal static int frame;
         internal static string sceneToLoad;
 
@@ -34,12 +32,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
 
             // Like a scene load: every Awake of the active objects first, then OnEnable.
-            List<Component> cargados = pendingAwake.Where(c => c.gameObject.activeInHierarchy).ToList();
-            Awaken(cargados);
-            foreach (Behaviour b in cargados.OfType<Behaviour>().Where(b => b.enabled))
-            {
-                b.Call("OnEnable");
-            }
+            Activate(pendingAwake.Where(c => c.gameObject.activeInHierarchy).ToList());
 
             List<MonoBehaviour> comportamientos = objects.ToList().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour b in comportamientos)
@@ -57,7 +50,7 @@ namespace UnityEngine
             }
 
             Invocation siguiente;
-            while ((siguiente = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ThenBy(i => i.order).FirstOrDefault()) != null)
+            while ((siguiente = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).FirstOrDefault()) != null)
             {
                 invokes.Remove(siguiente);
                 siguiente.owner.Call(siguiente.method);
@@ -83,13 +76,18 @@ namespace UnityEngine
             }
         }
 
-        internal static void Awaken(IEnumerable<Component> components)
+        // Awake on those not yet awake, all of them first, then OnEnable on the enabled behaviours.
+        internal static void Activate(List<Component> components)
         {
             foreach (Component c in components.Where(c => pendingAwake.Contains(c)).ToList())
             {
                 pendingAwake.Remove(c);
                 c.awoken = true;
                 c.Call("Awake");
+            }
+            foreach (Behaviour b in components.OfType<Behaviour>().Where(b => b.enabled).ToList())
+            {
+                b.Call("OnEnable");
             }
         }
 

@@ -122,11 +122,7 @@ namespace UnityEngine
             {
                 if (g.activeInHierarchy && !antes.Contains(g))
                 {
-                    Engine.Awaken(g.components);
-                    foreach (Behaviour b in g.components.OfType<Behaviour>().Where(b => b.enabled).ToList())
-                    {
-                        b.Call("OnEnable");
-                    }
+                    Engine.Activate(g.components);
                 }
                 else if (!g.activeInHierarchy && antes.Contains(g))
                 {
@@ -238,7 +234,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, order = Engine.nextOrder++ });
+            Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time });
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
