@@ -108,6 +108,7 @@ public class EstadoPersecucion : MonoBehaviour
     void OnDisable() 
     {
         persiguiendo = false;
+        violinSonando = false;
     }
 
     void IniciarSonidoViolin() 

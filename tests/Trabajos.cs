@@ -68,7 +68,7 @@ public class Trabajos : Prueba
     public void PuntuarAbreLaTienda()
     {
         Cargar("EscenaMenu");
-        Assert.Contains("market://details?q=pname:com.example.juegodemo/", Consola(Buscar<Boton_Puntuar>().Puntuar));
+        Assert.Contains("market://details?id=com.example.juegodemo", Consola(Buscar<Boton_Puntuar>().Puntuar));
     }
 
     [Fact]
