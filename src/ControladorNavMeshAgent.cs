@@ -5,7 +5,7 @@ public class ControladorNavMeshAgent : MonoBehaviour
 {
     [HideInInspector]
     private EstadoPatrulla estadoPatrulla;
-    private EstadoPersecucion estadoPresecucion;
+    private EstadoPersecucion estadoPersecucion;
 
     [HideInInspector]
     public NavMeshAgent navMeshAgent; //Componente NavMeshAgent
@@ -14,7 +14,7 @@ public class ControladorNavMeshAgent : MonoBehaviour
     {
         //Obtengo componentes y scripts.
         estadoPatrulla = GetComponent<EstadoPatrulla>();
-        estadoPresecucion = GetComponent<EstadoPersecucion>();
+        estadoPersecucion = GetComponent<EstadoPersecucion>();
         navMeshAgent = GetComponent<NavMeshAgent>();
     }
 
@@ -39,9 +39,9 @@ public class ControladorNavMeshAgent : MonoBehaviour
         // Turns off both state scripts, stops the chase light flicker and sets the main light back
         // to intensity 5.
         estadoPatrulla.enabled = false; //Desactiva scripts de estados, navmesh, detiene corrutinas e intensidad de luz.
-        estadoPresecucion.StopCoroutine(estadoPresecucion.luzFallando);
-        estadoPresecucion.luzPrincipal.intensity = 5;
-        estadoPresecucion.enabled = false;
+        estadoPersecucion.StopCoroutine(estadoPersecucion.luzFallando);
+        estadoPersecucion.luzPrincipal.intensity = 5;
+        estadoPersecucion.enabled = false;
 
         navMeshAgent.Stop();
     }
