@@ -13,7 +13,7 @@ public class EstadoNiña : MonoBehaviour
     private EstadoPatrulla estadoPatrulla;
     private Sonidos sonidos;
     private MirarJugador mirarJugador;
-    private ControladorNavMeshAgent navMeshAgent;
+    private ControladorNavMeshAgent controladorNavMesh;
     private MirarNiña mirarNiña;
     private Bombos bombos;
     private RecolocarNiña recolocarNiña;
@@ -35,7 +35,7 @@ public class EstadoNiña : MonoBehaviour
         estadoJugador = FindObjectOfType<EstadoJugador>();
         sonidos = FindObjectOfType<Sonidos>();
         mirarJugador = GetComponent<MirarJugador>();
-        navMeshAgent = GetComponent<ControladorNavMeshAgent>();
+        controladorNavMesh = GetComponent<ControladorNavMeshAgent>();
         animator = GetComponentInChildren<Animator>();
         bombos = FindObjectOfType<Bombos>();
         sangre = GameObject.FindWithTag("Sangre").GetComponent<CanvasGroup>();
@@ -87,7 +87,7 @@ public class EstadoNiña : MonoBehaviour
             mirarNiña.mirarNiña = true;
             mirarJugador.mirarJugador = true;
             animator.SetTrigger("jugadorMuere");
-            navMeshAgent.Detener();
+            controladorNavMesh.Detener();
             llantoNiña.Stop();
             sangre.alpha = 1;
             bombos.bombosActivado = false;
@@ -108,7 +108,7 @@ public class EstadoNiña : MonoBehaviour
         navMeshAgentComponente.enabled = false;
         recolocarNiña.Recolocar();
         navMeshAgentComponente.enabled = true;
-        navMeshAgent.Reanudar();
+        controladorNavMesh.Reanudar();
         llantoNiña.Play();
         sangre.alpha = 0;
         // Cleared last, so patrol triggers ignore the player until everything above is reset.
