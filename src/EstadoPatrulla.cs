@@ -82,7 +82,7 @@ public class EstadoPatrulla : MonoBehaviour
 
     void ActualizarTiempoDeVida() 
     {
-        tiempoDeVida += 1 * Time.deltaTime;
+        tiempoDeVida += Time.deltaTime;
     }
 
     void EmpezarALlorar() 
